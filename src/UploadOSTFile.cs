@@ -14,7 +14,6 @@ using System.Threading;
 using Aspose.Email.Mapi;
 using System.Linq;
 using LoadingIndicator.WinForms;
-using MRG.Controls.UI;
 using vsoftware_comman_api;
 using Microsoft.Exchange.WebServices.Data;
 using System.Data.SQLite;
