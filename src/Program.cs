@@ -31,7 +31,20 @@ namespace AldaNo.Upload
             form.source_connecting_thread = true;
             if (!string.IsNullOrEmpty(settings["TargetMailbox"]))
                 form.currentmailbox = settings["TargetMailbox"];
+            CreateHandles(form);
             return form;
+        }
+
+        /// <summary>
+        /// Under Mono a control whose window is not made yet answers InvokeRequired with false on
+        /// every thread, so the worker would use the controls of the hidden wizard tabs directly.
+        /// Their windows are made here, on the thread that runs the form.
+        /// </summary>
+        private static void CreateHandles(Control control)
+        {
+            IntPtr handle = control.Handle;
+            foreach (Control child in control.Controls)
+                CreateHandles(child);
         }
     }
 }

@@ -1773,7 +1773,7 @@ namespace AldaNo.Upload
                         }
                         if (mContact.ProfessionalInfo.Title != null && mContact.ProfessionalInfo.Title != "")
                         {
-                            c.Surname = mContact.ProfessionalInfo.Title;
+                            c.JobTitle = mContact.ProfessionalInfo.Title;
                         }
                         if (mContact.ProfessionalInfo.Assistant != null && mContact.ProfessionalInfo.Assistant != "")
                         {
@@ -2801,6 +2801,12 @@ namespace AldaNo.Upload
             //start upload prepare
             if (pstFolderList.Count > 0 && source_connecting_thread)
             {
+                // The tick states are saved first. LoadFolderInfo steps the wizard on, and so
+                // does StartUploading, so the step is set back to this tab between the two.
+                ProgressForm form = new ProgressForm();
+                form.DoWork += LoadFolderInfo;
+                StartForm(form);
+                step = 1;
                 StartUploading();
             }
             else
@@ -2835,11 +2841,14 @@ namespace AldaNo.Upload
         }
 
         /// <summary>
-        /// Rewrites the report before the form closes.
+        /// Rewrites the report before the form closes. LoadData has closed the file's database,
+        /// so it is opened again for the report.
         /// </summary>
         private void buttonFinish_Click(object sender, EventArgs e)
         {
+            opendatabaseconnection(dbname);
             GenrateReport(ServiceID);
+            closedatabaseconnection();
             Close();
         }
         /// <summary>
