@@ -938,33 +938,33 @@ namespace AldaNo.Upload
                                 {
                                     if (_importMail_Status == "Success")
                                     {
+                                        SuccessItemsCount++;
                                         AddListMessage(i.ToString(), mailMessageItem.Subject, "Success");
                                         InsertMessageTable(dbname, i.ToString(), mailMessageItem.Subject, replacePath(FullFolderPath), "Success", MessageEntryId, folderEntryId);
-                                        SuccessItemsCount++;
                                     }
                                     else
                                     {
+                                        FailItemsCount++;
                                         AddListMessage(i.ToString(), mailMessageItem.Subject, "Fail");
                                         // For failures the Subject column holds the status and the
                                         // subject joined by "|", so the report shows which step
                                         // failed next to the item.
                                         InsertMessageTable(dbname, i.ToString(), _importMail_Status + "|" + mailMessageItem.Subject, replacePath(FullFolderPath), "Fail", MessageEntryId, folderEntryId);
-                                        FailItemsCount++;
                                     }
                                 }
                                 else
                                 {
                                     if (_importMail_Status == "Success")
                                     {
+                                        SuccessItemsCount++;
                                         AddListMessage(i.ToString(), mailMessageItem.MessageId, "Success");
                                         InsertMessageTable(dbname, i.ToString(), mailMessageItem.Subject, replacePath(FullFolderPath), "Success", MessageEntryId, folderEntryId);
-                                        SuccessItemsCount++;
                                     }
                                     else
                                     {
+                                        FailItemsCount++;
                                         AddListMessage(i.ToString(), mailMessageItem.MessageId, "Fail");
                                         InsertMessageTable(dbname, i.ToString(), _importMail_Status + "|" + mailMessageItem.MessageId, replacePath(FullFolderPath), "Fail", MessageEntryId, folderEntryId);
-                                        FailItemsCount++;
                                     }
                                 }
 
@@ -979,9 +979,9 @@ namespace AldaNo.Upload
                                 // When extraction or conversion throws, the exception text is
                                 // stored in place of the subject, and the item counts as failed so
                                 // a later run retries it.
+                                FailItemsCount++;
                                 AddListMessage(i.ToString(), ex.Message, "Fail");
                                 InsertMessageTable(dbname, i.ToString(), ex.Message, replacePath(FullFolderPath), "Fail", MessageEntryId, folderEntryId);
-                                FailItemsCount++;
 
                                 if (buttonFinish.InvokeRequired)
                                     buttonFinish.Invoke(new MethodInvoker(() => progressStatus.Text = "---------Fail Uploading Process----------"));
