@@ -214,6 +214,7 @@ namespace Tests
         {
             dialogs.Dispose();
             Form.Dispose();
+            Directory.Delete(Home, true);
         }
     }
 }
