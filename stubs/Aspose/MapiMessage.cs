@@ -3,7 +3,6 @@
 // MailMessage build real MIME from its fields with MimeKit.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using MimeKit;
