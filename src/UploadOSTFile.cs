@@ -305,6 +305,7 @@ namespace AldaNo.Upload
                         ItemUploadedAlready = true;
                     else
                         ItemUploadedAlready = false;
+                    dr.Close();
                 }
             }
             catch (Exception ex)
@@ -337,6 +338,7 @@ namespace AldaNo.Upload
                     }
                     else
                         ItemUploadedAlready = false;
+                    dr.Close();
                 }
             }
             catch (Exception ex)

@@ -71,6 +71,9 @@ namespace Tests
                 string path = w.Sample();
                 w.Read(path);
                 w.Upload();
+                w.Click("buttonNewProccess_Click");
+                w.Read(path);
+                w.Upload();
 
                 w.Click("buttonNewProccess_Click");
                 w.Get<CheckBox>("checkBoxCleanLocal").Checked = true;
