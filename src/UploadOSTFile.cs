@@ -376,6 +376,7 @@ namespace AldaNo.Upload
             try
             {
                 string dbPath = Path.Combine(rootFolderPath, dbname + ".db");
+                closedatabaseconnection();
                 sqlite_conn = new SQLiteConnection("Data Source=" + dbPath + ";Version=3;New=false;Compress=True;");
                 sqlite_conn.Open();
             }
@@ -1135,6 +1136,9 @@ namespace AldaNo.Upload
             }
             // Cleared on each run, because both Stop and "Upload Other Files" leave it set.
             stop_uploading = false;
+            // Server folders emptied in this run; a folder that several source folders go to is
+            // emptied only before the first of them.
+            List<string> cleanedServerFolders = new List<string>();
             using (PersonalStorage ost = PersonalStorage.FromFile(SourceOSTPath))
             {
                 try
@@ -1199,14 +1203,16 @@ namespace AldaNo.Upload
                                             _folderinfo.FullPath = _baseNode.FullPath;
                                             FolderList.Add(_folderinfo);
                                         }
-                                        // Server cleanup runs before the upload, so items uploaded
-                                        // in this run are never deleted by it.
+                                        // Server cleanup runs before the upload, once per server
+                                        // folder in a run, so items uploaded in this run are never
+                                        // deleted by it.
                                         if (CurrentFolder != null)
                                         {
-                                            if (checkBoxCleanServer.Checked)
+                                            if (checkBoxCleanServer.Checked && !cleanedServerFolders.Contains(CurrentFolder.Id.UniqueId))
                                             {
                                                 //Clean the server folder
                                                 CleanServerFolderItems(CurrentFolder);
+                                                cleanedServerFolders.Add(CurrentFolder.Id.UniqueId);
                                             }
                                             UploadItems(ost, folder, CurrentFolder);
                                         }
@@ -1803,7 +1809,7 @@ namespace AldaNo.Upload
                         }
                         if (mContact.PhysicalAddresses.HomeAddress.CountryCode != null && mContact.PhysicalAddresses.HomeAddress.CountryCode != "")
                         {
-                            HomeAddress.CountryOrRegion = HomeAddress.CountryOrRegion + mContact.PhysicalAddresses.HomeAddress.CountryCode;
+                            HomeAddress.CountryOrRegion = HomeAddress.CountryOrRegion ?? mContact.PhysicalAddresses.HomeAddress.CountryCode;
                         }
                         if (mContact.PhysicalAddresses.HomeAddress.PostalCode != null && mContact.PhysicalAddresses.HomeAddress.PostalCode != "")
                         {
@@ -2953,6 +2959,11 @@ namespace AldaNo.Upload
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                closedatabaseconnection();
+                closedatabasesnap();
             }
             base.Dispose(disposing);
         }

@@ -87,6 +87,14 @@ namespace Tests
                 w.Upload();
                 Assert.Equal(3, w.Items("Inbox").Count);
                 Assert.Equal(2, w.Items("Contacts").Count);
+
+                // Two source folders that go to the one Contacts folder: it is emptied once.
+                w.Click("buttonNewProccess_Click");
+                string two = Path.Combine(w.Home, "two.pst");
+                File.WriteAllText(two, "<Folder><Folder DisplayName=\"Contacts\" ContainerClass=\"IPF.Contact\"><Message MessageClass=\"IPM.Contact\" Subject=\"Eva\" /><Folder DisplayName=\"Old contacts\" ContainerClass=\"IPF.Contact\"><Message MessageClass=\"IPM.Contact\" Subject=\"Olle\" /></Folder></Folder></Folder>");
+                w.Read(two);
+                w.Upload();
+                Assert.Equal(2, w.Items("Contacts").Count);
             });
         }
 

@@ -108,6 +108,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         internal WellKnownFolderName FolderName { get; private set; }
         internal string Mailbox { get; private set; }
-        internal string UniqueId { get; private set; }
+        public string UniqueId { get; private set; }
     }
 }
