@@ -171,7 +171,7 @@ namespace AldaNo.Upload
             }
             catch { }
         }
-        private void button10_Click(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "Outlook OST/PST File |*.pst;*.ost;";
@@ -434,7 +434,7 @@ namespace AldaNo.Upload
                                 var sourcepath = r.ItemArray[1].ToString();
                                 // Paths are stored in replacePath form, so "||" becomes a
                                 // backslash again for display and for File.Exists in
-                                // button1_Click.
+                                // buttonMigrate_Click.
                                 sourcepath = sourcepath.Replace("||", @"\");
                                 item1.SubItems.Add(sourcepath); //SOURCE PST/OST
                                 item1.SubItems.Add(r.ItemArray[2].ToString()); //FILE NAME
@@ -563,8 +563,8 @@ namespace AldaNo.Upload
         /// </summary>
         public void printMessageLabel(string message)
         {
-            if (this.button2.InvokeRequired)
-                this.button2.Invoke(new MethodInvoker(() => { try { toolStripStatusL1.Text = message; toolStripStatusL1.Refresh(); } catch { } }));
+            if (this.buttonUpload.InvokeRequired)
+                this.buttonUpload.Invoke(new MethodInvoker(() => { try { toolStripStatusL1.Text = message; toolStripStatusL1.Refresh(); } catch { } }));
             else
             {
                 toolStripStatusL1.Text = message;
@@ -847,8 +847,8 @@ namespace AldaNo.Upload
         {
             try
             {
-                if (button2.InvokeRequired)
-                    button2.Invoke(new MethodInvoker(() =>
+                if (buttonUpload.InvokeRequired)
+                    buttonUpload.Invoke(new MethodInvoker(() =>
                     {
                         listView1.Items.Clear();
                     }));
@@ -866,8 +866,8 @@ namespace AldaNo.Upload
                 printMessageLabel("Imap Folder Created : " + FullFolderPath);
                 MessageInfoCollection MessageList = fol.GetContents();
                 printMessageLabel("Imap Folder Created : (" + MessageList.Count.ToString() + ") " + FullFolderPath);
-                if (button2.InvokeRequired)
-                    button2.Invoke(new MethodInvoker(() =>
+                if (buttonUpload.InvokeRequired)
+                    buttonUpload.Invoke(new MethodInvoker(() =>
                     {
                         // The progress bar maximum is the folder's entry count, and AddListMessage
                         // sets Value from i. Both values stay within the same folder.
@@ -1119,8 +1119,8 @@ namespace AldaNo.Upload
         /// </summary>
         private void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
-            if (button2.InvokeRequired)
-                button2.Invoke(new MethodInvoker(() =>
+            if (buttonUpload.InvokeRequired)
+                buttonUpload.Invoke(new MethodInvoker(() =>
                 {
                     this.buttonNewProccess.Enabled = false;
                     this.buttonFinish.Enabled = false;
@@ -1184,8 +1184,8 @@ namespace AldaNo.Upload
                                         // it must be set before UploadItems runs.
                                         CurrentFolder = InitFolderPathID(folderPath, folder.ContainerClass);
 
-                                        if (button2.InvokeRequired)
-                                            button2.Invoke(new MethodInvoker(() =>
+                                        if (buttonUpload.InvokeRequired)
+                                            buttonUpload.Invoke(new MethodInvoker(() =>
                                             {
                                                 TreeNode _baseNode = AppendTreePath(folderPath, RootNode);
                                                 clsFolderList _folderinfo = new clsFolderList();
@@ -1238,8 +1238,8 @@ namespace AldaNo.Upload
                 GenrateReport(ServiceID);
             }
             closedatabaseconnection();
-            if (button2.InvokeRequired)
-                button2.Invoke(new MethodInvoker(() =>
+            if (buttonUpload.InvokeRequired)
+                buttonUpload.Invoke(new MethodInvoker(() =>
                 {
                     toolStripStatusL1.Text = "Saving process has been completed successfully"; this.buttonNewProccess.Enabled = true; this.buttonFinish.Enabled = true; this.buttonStop.Enabled = false; this.buttonStop.Visible = false;
                 }));
@@ -2343,7 +2343,7 @@ namespace AldaNo.Upload
         /// and name come from the selected list row. ShowDialog blocks until reading ends, so
         /// errormessage is set by then.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonMigrate_Click(object sender, EventArgs e)
         {
             // Cleared so that pressing Next again does not add a second copy of the tree.
             if (treeView1.Nodes != null)
@@ -2424,8 +2424,8 @@ namespace AldaNo.Upload
         /// </summary>
         private void PopulateTreeView(TreeNode treeNode)
         {
-            if (this.button2.InvokeRequired)
-                this.button2.Invoke(new MethodInvoker(() =>
+            if (this.buttonUpload.InvokeRequired)
+                this.buttonUpload.Invoke(new MethodInvoker(() =>
                 {
                     char chpath = Path.DirectorySeparatorChar;
                     foreach (pstFolder _folder in pstFolderList)
@@ -2509,7 +2509,7 @@ namespace AldaNo.Upload
         }
         /// <summary>
         /// Reads the source folder tree inside the ProgressForm. Exceptions are stored in
-        /// errormessage, and button1_Click shows them after the dialog closes. The control updates
+        /// errormessage, and buttonMigrate_Click shows them after the dialog closes. The control updates
         /// are marshalled because this may run off the UI thread.
         /// </summary>
         private void ReadOSTORPSTFile(ProgressForm sender, DoWorkEventArgs doWorkEventArgs)
@@ -2524,8 +2524,8 @@ namespace AldaNo.Upload
                 {
                     using (PersonalStorage ost = PersonalStorage.FromFile(SourceOSTPath))
                     {
-                        if (this.button2.InvokeRequired)
-                            this.button2.Invoke(new MethodInvoker(() =>
+                        if (this.buttonUpload.InvokeRequired)
+                            this.buttonUpload.Invoke(new MethodInvoker(() =>
                             {
                                 RootNode = treeView1.Nodes.Add(SourceOSTPath, SourceOSTPath);
                             }));
@@ -2590,8 +2590,8 @@ namespace AldaNo.Upload
                             pstFolder fol = GetFolderInfo(FolderEntryID);
                             if (fol != null)
                             {
-                                if (this.button2.InvokeRequired)
-                                    this.button2.Invoke(new MethodInvoker(() =>
+                                if (this.buttonUpload.InvokeRequired)
+                                    this.buttonUpload.Invoke(new MethodInvoker(() =>
                                     {
                                         try
                                         {
@@ -2644,8 +2644,8 @@ namespace AldaNo.Upload
                 int i = 0;
                 foreach (pstFolder fol in pstFolderList)
                 {
-                    if (this.button2.InvokeRequired)
-                        this.button2.Invoke(new MethodInvoker(() =>
+                    if (this.buttonUpload.InvokeRequired)
+                        this.buttonUpload.Invoke(new MethodInvoker(() =>
                         {
                             InsertOrUpdateFolderInfo(fol);
                             sender.SetProgress(i, fol.treeNode.FullPath);
@@ -2659,8 +2659,8 @@ namespace AldaNo.Upload
                 }
             }
 
-            if (this.button2.InvokeRequired)
-                this.button2.Invoke(new MethodInvoker(() =>
+            if (this.buttonUpload.InvokeRequired)
+                this.buttonUpload.Invoke(new MethodInvoker(() =>
                 {
                     step++;
                     dotNetBarTabControl1_SelectedIndexChanged(null, null);
@@ -2804,7 +2804,7 @@ namespace AldaNo.Upload
         /// Uploading needs the folders read in step two and source_connecting_thread set by the
         /// owner. Otherwise the wizard goes back one tab.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonUpload_Click(object sender, EventArgs e)
         {
             //start upload prepare
             if (pstFolderList.Count > 0 && source_connecting_thread)
@@ -2831,7 +2831,7 @@ namespace AldaNo.Upload
         private bool stop_uploading;
 
 
-        private void button7_Click(object sender, EventArgs e)
+        private void buttonBack_Click(object sender, EventArgs e)
         {
             step--;
             dotNetBarTabControl1_SelectedIndexChanged(null, null);
@@ -2908,7 +2908,7 @@ namespace AldaNo.Upload
         /// <summary>
         /// The current message is completed first; the loops stop at their next check.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonStop_Click(object sender, EventArgs e)
         {
             stop_uploading = true;
         }
@@ -2919,7 +2919,7 @@ namespace AldaNo.Upload
         private System.Windows.Forms.CheckBox checkBoxCleanServer;
         private System.Windows.Forms.CheckBox checkBoxCleanLocal;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button buttonBrowse;
         private System.Windows.Forms.TextBox textBoxSource;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.CheckBox checkBoxLoadSnap;
@@ -2931,8 +2931,8 @@ namespace AldaNo.Upload
         private System.Windows.Forms.TabPage tabPageSource;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TreeView treeView1;
-        private System.Windows.Forms.Button button7;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button buttonBack;
+        private System.Windows.Forms.Button buttonUpload;
         private System.Windows.Forms.TabPage tabPageOption;
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader columnHeader1;
@@ -2983,7 +2983,7 @@ namespace AldaNo.Upload
             this.checkBoxCleanServer = new System.Windows.Forms.CheckBox();
             this.checkBoxCleanLocal = new System.Windows.Forms.CheckBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.button10 = new System.Windows.Forms.Button();
+            this.buttonBrowse = new System.Windows.Forms.Button();
             this.textBoxSource = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.checkBoxLoadSnap = new System.Windows.Forms.CheckBox();
@@ -2995,8 +2995,8 @@ namespace AldaNo.Upload
             this.tabPageSource = new System.Windows.Forms.TabPage();
             this.label1 = new System.Windows.Forms.Label();
             this.treeView1 = new System.Windows.Forms.TreeView();
-            this.button7 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonBack = new System.Windows.Forms.Button();
+            this.buttonUpload = new System.Windows.Forms.Button();
             this.tabPageOption = new System.Windows.Forms.TabPage();
             this.buttonStop = new System.Windows.Forms.Button();
             this.listView1 = new System.Windows.Forms.ListView();
@@ -3118,7 +3118,7 @@ namespace AldaNo.Upload
             // groupBox2
             // 
             this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox2.Controls.Add(this.button10);
+            this.groupBox2.Controls.Add(this.buttonBrowse);
             this.groupBox2.Controls.Add(this.textBoxSource);
             this.groupBox2.Controls.Add(this.label5);
             this.groupBox2.Location = new System.Drawing.Point(6, 6);
@@ -3127,20 +3127,20 @@ namespace AldaNo.Upload
             this.groupBox2.TabIndex = 51;
             this.groupBox2.TabStop = false;
             // 
-            // button10
+            // buttonBrowse
             // 
-            this.button10.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button10.BackColor = System.Drawing.SystemColors.Control;
-            this.button10.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.button10.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button10.ForeColor = System.Drawing.Color.Black;
-            this.button10.Location = new System.Drawing.Point(464, 27);
-            this.button10.Name = "button10";
-            this.button10.Size = new System.Drawing.Size(106, 27);
-            this.button10.TabIndex = 48;
-            this.button10.Text = "Browse";
-            this.button10.UseVisualStyleBackColor = false;
-            this.button10.Click += new System.EventHandler(this.button10_Click);
+            this.buttonBrowse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonBrowse.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonBrowse.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.buttonBrowse.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonBrowse.ForeColor = System.Drawing.Color.Black;
+            this.buttonBrowse.Location = new System.Drawing.Point(464, 27);
+            this.buttonBrowse.Name = "buttonBrowse";
+            this.buttonBrowse.Size = new System.Drawing.Size(106, 27);
+            this.buttonBrowse.TabIndex = 48;
+            this.buttonBrowse.Text = "Browse";
+            this.buttonBrowse.UseVisualStyleBackColor = false;
+            this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
             // 
             // textBoxSource
             // 
@@ -3223,14 +3223,14 @@ namespace AldaNo.Upload
             this.buttonMigrate.Text = "Next";
             this.buttonMigrate.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.buttonMigrate.UseVisualStyleBackColor = false;
-            this.buttonMigrate.Click += new System.EventHandler(this.button1_Click);
+            this.buttonMigrate.Click += new System.EventHandler(this.buttonMigrate_Click);
             // 
             // tabPageSource
             // 
             this.tabPageSource.Controls.Add(this.label1);
             this.tabPageSource.Controls.Add(this.treeView1);
-            this.tabPageSource.Controls.Add(this.button7);
-            this.tabPageSource.Controls.Add(this.button2);
+            this.tabPageSource.Controls.Add(this.buttonBack);
+            this.tabPageSource.Controls.Add(this.buttonUpload);
             this.tabPageSource.Location = new System.Drawing.Point(160, 4);
             this.tabPageSource.Name = "tabPageSource";
             this.tabPageSource.Padding = new System.Windows.Forms.Padding(3);
@@ -3265,39 +3265,39 @@ namespace AldaNo.Upload
             this.treeView1.TabIndex = 4;
             this.treeView1.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
             // 
-            // button7
+            // buttonBack
             // 
-            this.button7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button7.BackColor = System.Drawing.SystemColors.Control;
-            this.button7.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.button7.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button7.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button7.ForeColor = System.Drawing.Color.Black;
-            this.button7.Location = new System.Drawing.Point(12, 428);
-            this.button7.Name = "button7";
-            this.button7.Size = new System.Drawing.Size(125, 39);
-            this.button7.TabIndex = 3;
-            this.button7.Text = " Back";
-            this.button7.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.button7.UseVisualStyleBackColor = false;
-            this.button7.Click += new System.EventHandler(this.button7_Click);
+            this.buttonBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonBack.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonBack.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.buttonBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonBack.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonBack.ForeColor = System.Drawing.Color.Black;
+            this.buttonBack.Location = new System.Drawing.Point(12, 428);
+            this.buttonBack.Name = "buttonBack";
+            this.buttonBack.Size = new System.Drawing.Size(125, 39);
+            this.buttonBack.TabIndex = 3;
+            this.buttonBack.Text = " Back";
+            this.buttonBack.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonBack.UseVisualStyleBackColor = false;
+            this.buttonBack.Click += new System.EventHandler(this.buttonBack_Click);
             // 
-            // button2
+            // buttonUpload
             // 
-            this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button2.BackColor = System.Drawing.SystemColors.Control;
-            this.button2.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button2.Font = new System.Drawing.Font("Microsoft Sans Serif", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-            this.button2.ForeColor = System.Drawing.Color.Black;
-            this.button2.Location = new System.Drawing.Point(453, 429);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(125, 39);
-            this.button2.TabIndex = 1;
-            this.button2.Text = "Next";
-            this.button2.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonUpload.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonUpload.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonUpload.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.buttonUpload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonUpload.Font = new System.Drawing.Font("Microsoft Sans Serif", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.buttonUpload.ForeColor = System.Drawing.Color.Black;
+            this.buttonUpload.Location = new System.Drawing.Point(453, 429);
+            this.buttonUpload.Name = "buttonUpload";
+            this.buttonUpload.Size = new System.Drawing.Size(125, 39);
+            this.buttonUpload.TabIndex = 1;
+            this.buttonUpload.Text = "Next";
+            this.buttonUpload.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonUpload.UseVisualStyleBackColor = false;
+            this.buttonUpload.Click += new System.EventHandler(this.buttonUpload_Click);
             // 
             // tabPageOption
             // 
@@ -3329,7 +3329,7 @@ namespace AldaNo.Upload
             this.buttonStop.TabIndex = 17;
             this.buttonStop.Text = "Stop Uploading";
             this.buttonStop.UseVisualStyleBackColor = false;
-            this.buttonStop.Click += new System.EventHandler(this.button3_Click);
+            this.buttonStop.Click += new System.EventHandler(this.buttonStop_Click);
             // 
             // listView1
             // 

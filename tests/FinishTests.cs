@@ -20,7 +20,7 @@ namespace Tests
 
                 w.Start();
                 w.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
-                w.Click("button1_Click");
+                w.Click("buttonMigrate_Click");
                 Assert.Equal(1, w.Step);
                 Assert.False(w.Node("Notes\\").Checked);
                 Assert.True(w.Node("Inbox\\Projects\\").Checked && w.Node("Contacts\\").Checked);

@@ -13,7 +13,7 @@ namespace Tests
             Wizard.Run(w =>
             {
                 w.FileToOpen = w.Sample();
-                w.Click("button10_Click");
+                w.Click("buttonBrowse_Click");
                 Assert.Equal(Path.Combine(w.Home, "sample.pst"), w.Get<TextBox>("textBoxSource").Text);
             });
         }
@@ -26,7 +26,7 @@ namespace Tests
                 string path = w.Sample();
                 w.Read(path);
                 Assert.Equal(1, w.Step);
-                w.Click("button7_Click");
+                w.Click("buttonBack_Click");
                 w.Read(path);
 
                 Assert.Equal(new[] { "1|" + path + "|sample.pst" }, w.Rows("snap.db", "select SERVICEID,FilePath,FileName from FileInfo").Select(r => string.Join("|", r)));
@@ -70,7 +70,7 @@ namespace Tests
                 w.Node("Inbox\\").Checked = true;
                 Assert.True(w.Node("Inbox\\Projects\\").Checked);
 
-                w.Click("button7_Click");
+                w.Click("buttonBack_Click");
                 Assert.Equal(0, w.Step);
             });
         }
@@ -83,7 +83,7 @@ namespace Tests
                 w.Form.InsertFileInfo(Path.Combine(w.Home, "gone.pst"), "gone.pst");
                 w.Start();
                 w.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
-                w.Click("button1_Click");
+                w.Click("buttonMigrate_Click");
                 Assert.Equal(new[] { Path.Combine(w.Home, "gone.pst") + " File does not exist this location " }, w.Messages);
                 Assert.Equal(0, w.Step);
             });

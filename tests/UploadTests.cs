@@ -119,7 +119,7 @@ namespace Tests
             {
                 w.Read(w.Sample());
                 ToolStripStatusLabel status = w.Get<ToolStripStatusLabel>("progressStatus");
-                status.TextChanged += (sender, e) => { if (status.Text.StartsWith("Uploading Message")) w.Click("button3_Click"); };
+                status.TextChanged += (sender, e) => { if (status.Text.StartsWith("Uploading Message")) w.Click("buttonStop_Click"); };
                 w.Upload();
                 Assert.Equal(1, Directory.GetFiles(w.Mailbox, "*.xml", SearchOption.AllDirectories).Length);
                 Assert.Single(w.Rows("sample.pst.db", "select * from MessageTable"));
@@ -135,7 +135,7 @@ namespace Tests
                 File.WriteAllText(path, "<Folder DisplayName=\"Root\" />");
                 w.Read(path);
                 Assert.Equal(1, w.Step);
-                w.Click("button2_Click");
+                w.Click("buttonUpload_Click");
                 Assert.Equal(new[] { "Please select OST/PST File - Not Found Folder List" }, w.Messages);
                 Assert.Equal(0, w.Step);
             });

@@ -137,7 +137,7 @@ namespace Tests
         public void Read(string path)
         {
             Get<TextBox>("textBoxSource").Text = path;
-            Click("button1_Click");
+            Click("buttonMigrate_Click");
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Tests
         public void Upload()
         {
             Get<Label>("toolStripStatusL1").Text = "";
-            Click("button2_Click");
+            Click("buttonUpload_Click");
             WaitFor(() => Get<Label>("toolStripStatusL1").Text == Completed);
         }
 
