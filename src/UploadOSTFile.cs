@@ -896,15 +896,14 @@ namespace AldaNo.Upload
                     try
                     {
                         string MessageEntryId = ByteArrayToHexString(mapiMessage.EntryId);
-                        bool isItemAlreadyExits = false;
-                        // Despite its name, isItemAlreadyExits is true when the item still needs
-                        // uploading. CheckItemsUploaded returns true only for items already stored
-                        // as Success.
+                        bool isItemToUpload = false;
+                        // CheckItemsUploaded returns true only for items already stored as
+                        // Success; every other item still needs uploading.
                         if (!CheckItemsUploaded(sqlite_conn, MessageEntryId))
                         {
-                            isItemAlreadyExits = true;
+                            isItemToUpload = true;
                         }
-                        if (isItemAlreadyExits)
+                        if (isItemToUpload)
                         {
                             Aspose.Email.MailMessage mailMessageItem = null;
                             try
@@ -2223,16 +2222,15 @@ namespace AldaNo.Upload
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task c = new Microsoft.Exchange.WebServices.Data.Task(service);
-                MapiTask mcalendar = new MapiTask();
-                mcalendar = (MapiTask)message.ToMapiMessageItem();
+                MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                 try
                 {
-                    c.Body = mcalendar.Body;
+                    c.Body = mtask.Body;
 
                     //Step 2) Get a specific attachment.
-                    if (mcalendar.Attachments.Count > 0)
+                    if (mtask.Attachments.Count > 0)
                     {
-                        foreach (var attachFile in mcalendar.Attachments)
+                        foreach (var attachFile in mtask.Attachments)
                         {
                             try
                             {
@@ -2242,9 +2240,9 @@ namespace AldaNo.Upload
                         }
                     }
 
-                    c.StartDate = mcalendar.StartDate;
-                    c.Subject = mcalendar.Subject;
-                    c.DueDate = mcalendar.DueDate;
+                    c.StartDate = mtask.StartDate;
+                    c.Subject = mtask.Subject;
+                    c.DueDate = mtask.DueDate;
                 }
                 catch { }
 
@@ -2284,16 +2282,15 @@ namespace AldaNo.Upload
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task c = new Microsoft.Exchange.WebServices.Data.Task(exservices);
-                MapiTask mcalendar = new MapiTask();
-                mcalendar = (MapiTask)message.ToMapiMessageItem();
+                MapiTask mtask = (MapiTask)message.ToMapiMessageItem();
                 try
                 {
-                    c.Body = mcalendar.Body;
+                    c.Body = mtask.Body;
 
                     //Step 2) Get a specific attachment.
-                    if (mcalendar.Attachments.Count > 0)
+                    if (mtask.Attachments.Count > 0)
                     {
-                        foreach (var attachFile in mcalendar.Attachments)
+                        foreach (var attachFile in mtask.Attachments)
                         {
                             try
                             {
@@ -2303,9 +2300,9 @@ namespace AldaNo.Upload
                         }
                     }
 
-                    c.StartDate = mcalendar.StartDate;
-                    c.Subject = mcalendar.Subject;
-                    c.DueDate = mcalendar.DueDate;
+                    c.StartDate = mtask.StartDate;
+                    c.Subject = mtask.Subject;
+                    c.DueDate = mtask.DueDate;
                 }
                 catch { }
 
