@@ -234,8 +234,8 @@ namespace AldaNo.Upload
 
             foreach (byte B in Bytes)
             {
-                Result.Append(HexAlphabet[(int)(B >> 4)]);
-                Result.Append(HexAlphabet[(int)(B & 0xF)]);
+                Result.Append(HexAlphabet[B >> 4]);
+                Result.Append(HexAlphabet[B & 0xF]);
             }
             return Result.ToString();
         }
@@ -664,7 +664,7 @@ namespace AldaNo.Upload
                                         {
                                             if (toolStripProgressBar1.Maximum > message_counter)
                                                 toolStripProgressBar1.Value = message_counter;
-                                            progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                            progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                         }
                                     }
                                     catch { }
@@ -677,7 +677,7 @@ namespace AldaNo.Upload
                                     {
                                         if (toolStripProgressBar1.Maximum > message_counter)
                                             toolStripProgressBar1.Value = message_counter;
-                                        progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                        progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                     }
                                 }
                                 catch { }
@@ -770,7 +770,7 @@ namespace AldaNo.Upload
                                             {
                                                 if (toolStripProgressBar1.Maximum > message_counter)
                                                     toolStripProgressBar1.Value = message_counter;
-                                                progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                                progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                             }
                                         }
                                         catch { }
@@ -783,7 +783,7 @@ namespace AldaNo.Upload
                                         {
                                             if (toolStripProgressBar1.Maximum > message_counter)
                                                 toolStripProgressBar1.Value = message_counter;
-                                            progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                            progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                         }
                                     }
                                     catch { }
@@ -912,22 +912,22 @@ namespace AldaNo.Upload
                                 // extracted by entry id before it is converted and uploaded.
                                 MapiMessage msgx = pst.ExtractMessage(mapiMessage.EntryId);
                                 mailMessageItem = msgx.ToMailMessage(new MailConversionOptions());
-                                string maxFileSize = GetFileSize((double)GetObjectSize(mailMessageItem));
+                                string maxFileSize = GetFileSize(GetObjectSize(mailMessageItem));
 
                                 if (buttonFinish.InvokeRequired)
                                     buttonFinish.Invoke(new MethodInvoker(() =>
                                     {
                                         if (mapiMessage.Subject != null)
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")  --- " + mapiMessage.Subject;
+                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")  --- " + mapiMessage.Subject;
                                         else
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")";
+                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")";
                                     }));
                                 else
                                 {
                                     if (mapiMessage.Subject != null)
-                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")  --- " + mapiMessage.Subject;
+                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")  --- " + mapiMessage.Subject;
                                     else
-                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")";
+                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")";
                                 }
 
                                 // The Import methods report their result only through
@@ -1288,14 +1288,13 @@ namespace AldaNo.Upload
                     sb.AppendLine(indent + indent + @"<table class=""table table-striped table-bordered table-striped"" data-sort-order=""desc""  data-toggle=""table"" >");
                     sb.Append(indent + indent + indent + "<thead>");
                     sb.Append(indent + indent + indent + "<tr>");
-                    foreach (var column in new string[] { "SNo", "FileName", "ItemNo", "Subject", "FolderPath", "Status" }.ToArray())
+                    foreach (var column in new string[] { "SNo", "FileName", "ItemNo", "Subject", "FolderPath", "Status" })
                     {
                         sb.AppendFormat(@"<th data-field=""{0}"" data-sortable=""true"">{0}</th>", column);
                     }
                     sb.AppendLine("</tr>");
                     sb.AppendLine("</thead>");
 
-                    DataTable dt_temp = new DataTable();
                     SQLiteCommand cmd = sqlite_conn.CreateCommand();
                     cmd.CommandText = "select * from MessageTable";
                     SQLiteDataReader dr = cmd.ExecuteReader();
@@ -1317,7 +1316,7 @@ namespace AldaNo.Upload
 
                             // finally write the table-row
                             sb.AppendLine("<tr>");
-                            foreach (var column in items.ToArray())
+                            foreach (var column in items)
                             {
                                 // Every cell is HTML-encoded, because subjects and exception texts
                                 // are written into the page.
@@ -2114,14 +2113,12 @@ namespace AldaNo.Upload
             try
             {
                 Microsoft.Exchange.WebServices.Data.Appointment c = new Appointment(exservices);
-                MapiCalendar mcalendar = new MapiCalendar();
                 try
                 {
-                    mcalendar = (MapiCalendar)message.ToMapiMessageItem();
+                    MapiCalendar mcalendar = (MapiCalendar)message.ToMapiMessageItem();
 
                     c.Body = mcalendar.Body;
 
-                    //Step 2) Get a specific attachment.
                     if (mcalendar.Attachments.Count > 0)
                     {
                         foreach (var attachFile in mcalendar.Attachments)
@@ -2227,7 +2224,6 @@ namespace AldaNo.Upload
                 {
                     c.Body = mtask.Body;
 
-                    //Step 2) Get a specific attachment.
                     if (mtask.Attachments.Count > 0)
                     {
                         foreach (var attachFile in mtask.Attachments)
@@ -2287,7 +2283,6 @@ namespace AldaNo.Upload
                 {
                     c.Body = mtask.Body;
 
-                    //Step 2) Get a specific attachment.
                     if (mtask.Attachments.Count > 0)
                     {
                         foreach (var attachFile in mtask.Attachments)
@@ -2401,7 +2396,6 @@ namespace AldaNo.Upload
                             // An earlier file always goes to the folder tab, whatever tab the
                             // wizard was on.
                             step = 1;
-                            step = 1;
                             dotNetBarTabControl1_SelectedIndexChanged(null, null);
                         }
                     }
@@ -2513,8 +2507,6 @@ namespace AldaNo.Upload
         {
             try
             {
-                object argument = doWorkEventArgs.Argument;
-
                 sender.SetProgress("Please wait - Reading your File");
 
                 try
@@ -2635,7 +2627,6 @@ namespace AldaNo.Upload
         }
         private void LoadFolderInfo(ProgressForm sender, DoWorkEventArgs doWorkEventArgs)
         {
-            object argument = doWorkEventArgs.Argument;
             if (pstFolderList != null && pstFolderList.Count > 0)
             {
                 int i = 0;
@@ -2788,9 +2779,9 @@ namespace AldaNo.Upload
                 dt.Load(sqlite_datareader);
                 if (dt != null)
                 {
-                    foreach (var dr in dt.Rows)
+                    foreach (DataRow dr in dt.Rows)
                     {
-                        sid = ((DataRow)dr).ItemArray[0].ToString();
+                        sid = dr.ItemArray[0].ToString();
                     }
                 }
             }
