@@ -564,11 +564,11 @@ namespace AldaNo.Upload
         public void printMessageLabel(string message)
         {
             if (this.buttonUpload.InvokeRequired)
-                this.buttonUpload.Invoke(new MethodInvoker(() => { try { toolStripStatusL1.Text = message; toolStripStatusL1.Refresh(); } catch { } }));
+                this.buttonUpload.Invoke(new MethodInvoker(() => { try { labelStatus.Text = message; labelStatus.Refresh(); } catch { } }));
             else
             {
-                toolStripStatusL1.Text = message;
-                toolStripStatusL1.Refresh();
+                labelStatus.Text = message;
+                labelStatus.Refresh();
             }
         }
         /// <summary>
@@ -739,9 +739,9 @@ namespace AldaNo.Upload
         /// </summary>
         public void CleanServerFolderItems(Folder folinfo)
         {
-            ItemView UnreadItemsView = new ItemView(10);
-            FindItemsResults<Item> userUnreadItems = exservices.FindItems(folinfo.Id, UnreadItemsView);
-            if (userUnreadItems.TotalCount > 0)
+            ItemView view = new ItemView(10);
+            FindItemsResults<Item> findResults = exservices.FindItems(folinfo.Id, view);
+            if (findResults.TotalCount > 0)
             {
                 try
                 {
@@ -912,22 +912,22 @@ namespace AldaNo.Upload
                                 // extracted by entry id before it is converted and uploaded.
                                 MapiMessage msgx = pst.ExtractMessage(mapiMessage.EntryId);
                                 mailMessageItem = msgx.ToMailMessage(new MailConversionOptions());
-                                string maxFileSize = GetFileSize(GetObjectSize(mailMessageItem));
+                                string fileSize = GetFileSize(GetObjectSize(mailMessageItem));
 
                                 if (buttonFinish.InvokeRequired)
                                     buttonFinish.Invoke(new MethodInvoker(() =>
                                     {
                                         if (mapiMessage.Subject != null)
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")  --- " + mapiMessage.Subject;
+                                            progressStatus.Text = "Uploading Message :  (" + fileSize + ")  --- " + mapiMessage.Subject;
                                         else
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")";
+                                            progressStatus.Text = "Uploading Message :  (" + fileSize + ")";
                                     }));
                                 else
                                 {
                                     if (mapiMessage.Subject != null)
-                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")  --- " + mapiMessage.Subject;
+                                        progressStatus.Text = "Uploading Message :  (" + fileSize + ")  --- " + mapiMessage.Subject;
                                     else
-                                        progressStatus.Text = "Uploading Message :  (" + maxFileSize + ")";
+                                        progressStatus.Text = "Uploading Message :  (" + fileSize + ")";
                                 }
 
                                 // The Import methods report their result only through
@@ -1240,11 +1240,11 @@ namespace AldaNo.Upload
             if (buttonUpload.InvokeRequired)
                 buttonUpload.Invoke(new MethodInvoker(() =>
                 {
-                    toolStripStatusL1.Text = "Saving process has been completed successfully"; this.buttonNewProccess.Enabled = true; this.buttonFinish.Enabled = true; this.buttonStop.Enabled = false; this.buttonStop.Visible = false;
+                    labelStatus.Text = "Saving process has been completed successfully"; this.buttonNewProccess.Enabled = true; this.buttonFinish.Enabled = true; this.buttonStop.Enabled = false; this.buttonStop.Visible = false;
                 }));
             else
             {
-                toolStripStatusL1.Text = "Saving process has been completed successfully"; this.buttonNewProccess.Enabled = true; this.buttonFinish.Enabled = true; this.buttonStop.Enabled = false; this.buttonStop.Visible = false;
+                labelStatus.Text = "Saving process has been completed successfully"; this.buttonNewProccess.Enabled = true; this.buttonFinish.Enabled = true; this.buttonStop.Enabled = false; this.buttonStop.Visible = false;
             }
         }
 
@@ -1519,13 +1519,13 @@ namespace AldaNo.Upload
                                     if (this.buttonMigrate.InvokeRequired)
                                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                                         {
-                                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                                            toolStripStatusL1.Refresh();
+                                            labelStatus.Text = "Error : " + ex.Message;
+                                            labelStatus.Refresh();
                                         }));
                                     else
                                     {
-                                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                                        toolStripStatusL1.Refresh();
+                                        labelStatus.Text = "Error : " + ex.Message;
+                                        labelStatus.Refresh();
                                     }
                                     Thread.Sleep(500);
                                 }
@@ -1540,13 +1540,13 @@ namespace AldaNo.Upload
                 if (this.buttonMigrate.InvokeRequired)
                     this.buttonMigrate.Invoke(new MethodInvoker(() =>
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }));
                 else
                 {
-                    toolStripStatusL1.Text = "Error : " + ex.Message;
-                    toolStripStatusL1.Refresh();
+                    labelStatus.Text = "Error : " + ex.Message;
+                    labelStatus.Refresh();
                 }
                 Thread.Sleep(500);
             }
@@ -1672,13 +1672,13 @@ namespace AldaNo.Upload
                     if (this.buttonMigrate.InvokeRequired)
                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }));
                     else
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }
                     Thread.Sleep(500);
                 }
@@ -1690,13 +1690,13 @@ namespace AldaNo.Upload
                 if (this.buttonMigrate.InvokeRequired)
                     this.buttonMigrate.Invoke(new MethodInvoker(() =>
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }));
                 else
                 {
-                    toolStripStatusL1.Text = "Error : " + ex.Message;
-                    toolStripStatusL1.Refresh();
+                    labelStatus.Text = "Error : " + ex.Message;
+                    labelStatus.Refresh();
                 }
                 Thread.Sleep(500);
             }
@@ -2053,13 +2053,13 @@ namespace AldaNo.Upload
                         if (this.buttonMigrate.InvokeRequired)
                             this.buttonMigrate.Invoke(new MethodInvoker(() =>
                             {
-                                toolStripStatusL1.Text = "Error : " + ex.Message;
-                                toolStripStatusL1.Refresh();
+                                labelStatus.Text = "Error : " + ex.Message;
+                                labelStatus.Refresh();
                             }));
                         else
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }
                         Thread.Sleep(500);
                     }
@@ -2091,13 +2091,13 @@ namespace AldaNo.Upload
                 if (this.buttonMigrate.InvokeRequired)
                     this.buttonMigrate.Invoke(new MethodInvoker(() =>
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }));
                 else
                 {
-                    toolStripStatusL1.Text = "Error : " + ex.Message;
-                    toolStripStatusL1.Refresh();
+                    labelStatus.Text = "Error : " + ex.Message;
+                    labelStatus.Refresh();
                 }
                 Thread.Sleep(500);
             }
@@ -2151,13 +2151,13 @@ namespace AldaNo.Upload
                     if (this.buttonMigrate.InvokeRequired)
                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }));
                     else
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }
                     Thread.Sleep(500);
                 }
@@ -2194,13 +2194,13 @@ namespace AldaNo.Upload
                     if (this.buttonMigrate.InvokeRequired)
                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }));
                     else
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }
                     Thread.Sleep(500);
                 }
@@ -2253,13 +2253,13 @@ namespace AldaNo.Upload
                     if (this.buttonMigrate.InvokeRequired)
                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }));
                     else
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }
                     Thread.Sleep(500);
                 }
@@ -2312,13 +2312,13 @@ namespace AldaNo.Upload
                     if (this.buttonMigrate.InvokeRequired)
                         this.buttonMigrate.Invoke(new MethodInvoker(() =>
                         {
-                            toolStripStatusL1.Text = "Error : " + ex.Message;
-                            toolStripStatusL1.Refresh();
+                            labelStatus.Text = "Error : " + ex.Message;
+                            labelStatus.Refresh();
                         }));
                     else
                     {
-                        toolStripStatusL1.Text = "Error : " + ex.Message;
-                        toolStripStatusL1.Refresh();
+                        labelStatus.Text = "Error : " + ex.Message;
+                        labelStatus.Refresh();
                     }
                     Thread.Sleep(500);
                 }
@@ -2625,7 +2625,7 @@ namespace AldaNo.Upload
                 }
             }
         }
-        private void LoadFolderInfo(ProgressForm sender, DoWorkEventArgs doWorkEventArgs)
+        private void SaveFolderInfo(ProgressForm sender, DoWorkEventArgs doWorkEventArgs)
         {
             if (pstFolderList != null && pstFolderList.Count > 0)
             {
@@ -2797,10 +2797,10 @@ namespace AldaNo.Upload
             //start upload prepare
             if (pstFolderList.Count > 0 && source_connecting_thread)
             {
-                // The tick states are saved first. LoadFolderInfo steps the wizard on, and so
+                // The tick states are saved first. SaveFolderInfo steps the wizard on, and so
                 // does StartUploading, so the step is set back to this tab between the two.
                 ProgressForm form = new ProgressForm();
-                form.DoWork += LoadFolderInfo;
+                form.DoWork += SaveFolderInfo;
                 StartForm(form);
                 step = 1;
                 StartUploading();
@@ -2857,13 +2857,13 @@ namespace AldaNo.Upload
         /// false and every child is visited. Each assignment raises AfterCheck for that child,
         /// which repeats the walk over its own subtree.
         /// </summary>
-        private bool HasCheckedChildNodes(TreeNode node, bool ischecked)
+        private bool SetChildNodesChecked(TreeNode node, bool ischecked)
         {
             if (node.Nodes.Count == 0) return false;
             foreach (TreeNode childNode in node.Nodes)
             {
                 childNode.Checked = ischecked;
-                if (HasCheckedChildNodes(childNode, ischecked)) return true;
+                if (SetChildNodesChecked(childNode, ischecked)) return true;
             }
             return false;
         }
@@ -2877,8 +2877,8 @@ namespace AldaNo.Upload
             {
                 this.treeView1.BeginUpdate();
             }));
-            if (e.Node.Checked) HasCheckedChildNodes(e.Node, true);
-            else HasCheckedChildNodes(e.Node, false);
+            if (e.Node.Checked) SetChildNodesChecked(e.Node, true);
+            else SetChildNodesChecked(e.Node, false);
             this.treeView1.Invoke(new MethodInvoker(() =>
             {
                 this.treeView1.EndUpdate();
@@ -2931,7 +2931,7 @@ namespace AldaNo.Upload
         private System.Windows.Forms.Label labelSuccess;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.Label toolStripStatusL1;
+        private System.Windows.Forms.Label labelStatus;
         private System.Windows.Forms.Button buttonNewProccess;
         private System.Windows.Forms.Button buttonFinish;
         private System.Windows.Forms.ProgressBar progressBar1;
@@ -2996,7 +2996,7 @@ namespace AldaNo.Upload
             this.labelSuccess = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
             this.label16 = new System.Windows.Forms.Label();
-            this.toolStripStatusL1 = new System.Windows.Forms.Label();
+            this.labelStatus = new System.Windows.Forms.Label();
             this.buttonNewProccess = new System.Windows.Forms.Button();
             this.buttonFinish = new System.Windows.Forms.Button();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
@@ -3358,7 +3358,7 @@ namespace AldaNo.Upload
             this.groupBox4.Controls.Add(this.labelSuccess);
             this.groupBox4.Controls.Add(this.label17);
             this.groupBox4.Controls.Add(this.label16);
-            this.groupBox4.Controls.Add(this.toolStripStatusL1);
+            this.groupBox4.Controls.Add(this.labelStatus);
             this.groupBox4.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.groupBox4.ForeColor = System.Drawing.Color.Black;
             this.groupBox4.Location = new System.Drawing.Point(10, 8);
@@ -3416,14 +3416,14 @@ namespace AldaNo.Upload
             this.label16.TabIndex = 13;
             this.label16.Text = "Total Upload Items :";
             // 
-            // toolStripStatusL1
+            // labelStatus
             // 
-            this.toolStripStatusL1.AutoSize = true;
-            this.toolStripStatusL1.Location = new System.Drawing.Point(6, 28);
-            this.toolStripStatusL1.Name = "toolStripStatusL1";
-            this.toolStripStatusL1.Size = new System.Drawing.Size(83, 17);
-            this.toolStripStatusL1.TabIndex = 1;
-            this.toolStripStatusL1.Text = "---------------";
+            this.labelStatus.AutoSize = true;
+            this.labelStatus.Location = new System.Drawing.Point(6, 28);
+            this.labelStatus.Name = "labelStatus";
+            this.labelStatus.Size = new System.Drawing.Size(83, 17);
+            this.labelStatus.TabIndex = 1;
+            this.labelStatus.Text = "---------------";
             // 
             // buttonNewProccess
             // 

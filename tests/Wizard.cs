@@ -145,9 +145,9 @@ namespace Tests
         /// </summary>
         public void Upload()
         {
-            Get<Label>("toolStripStatusL1").Text = "";
+            Get<Label>("labelStatus").Text = "";
             Click("buttonUpload_Click");
-            WaitFor(() => Get<Label>("toolStripStatusL1").Text == Completed);
+            WaitFor(() => Get<Label>("labelStatus").Text == Completed);
         }
 
         public void WaitFor(Func<bool> condition)
